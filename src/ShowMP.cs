@@ -1,0 +1,75 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ShowMP : MonoBehaviour
+{
+	[NonSerialized]
+	public static float MP_Num;
+
+	public float MaxMP;
+
+	public float scale_Num;
+
+	public GameObject btnS;
+
+	public ShowMP()
+	{
+		this.MaxMP = (float) 100;
+	}
+
+	public virtual void Awake()
+	{
+		this.btnS = (GameObject) GameObject.Find("btn_S");
+	}
+
+	/// <summary>
+	/// Sets the bar width from the current MP on the first frame, and hides the btn_S button until
+	/// MP is full.
+	/// </summary>
+	public virtual void Start()
+	{
+		this.scale_Num = ShowMP.MP_Num / this.MaxMP;
+		this.btnS.SetActive(false);
+		float num = this.scale_Num;
+		Vector3 localScale = this.gameObject.transform.localScale;
+		float num2;
+		localScale.x = num2 = num;
+		Vector3 vector;
+		this.gameObject.transform.localScale = vector = localScale;
+	}
+
+	/// <summary>
+	/// Bar width is MP_Num divided by MaxMP. For example, 40 out of 100 gives an x scale of 0.4.
+	/// </summary>
+	public virtual void Update()
+	{
+		bool flag = this.scale_Num >= 0;
+		if (!flag)
+		{
+			this.scale_Num = 0F;
+		}
+		// When MP goes past MaxMP, it is capped at MaxMP and btn_S is shown. scale_Num keeps the
+		// value it had on the previous frame.
+		bool flag2 = ShowMP.MP_Num <= this.MaxMP;
+		if (!flag2)
+		{
+			ShowMP.MP_Num = this.MaxMP;
+			this.btnS.SetActive(true);
+		}
+		else
+		{
+			this.scale_Num = ShowMP.MP_Num / this.MaxMP;
+		}
+		float num = this.scale_Num;
+		Vector3 localScale = this.gameObject.transform.localScale;
+		float num2;
+		localScale.x = num2 = num;
+		Vector3 vector;
+		this.gameObject.transform.localScale = vector = localScale;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

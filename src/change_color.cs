@@ -1,0 +1,76 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class change_color : MonoBehaviour
+{
+	public GameObject bg_obj;
+
+	[NonSerialized]
+	public static bool att_Switch;
+
+	public GameObject diff_obj;
+
+	public GameTimer diff_script;
+
+	public change_color()
+	{
+	}
+
+	public virtual void Start()
+	{
+		this.diff_obj = (GameObject) GameObject.Find("Main Camera");
+		this.diff_script = (GameTimer) this.diff_obj.GetComponent(typeof(GameTimer));
+		this.reset();
+	}
+
+	/// <summary>
+	/// While att_Switch is true, the background alpha rises by 0.04 per frame and stopTime is held
+	/// true.
+	/// </summary>
+	public virtual void Update()
+	{
+		bool flag = true;
+		bool flag2 = ((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color.a < 0.85F;
+		if (flag2)
+		{
+			bool flag3 = change_color.att_Switch == flag;
+			if (flag3)
+			{
+				float num = ((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color.a + 0.04F;
+				Color color = ((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color;
+				float num2;
+				color.a = num2 = num;
+				Color color2;
+				((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color = color2 = color;
+				this.diff_script.stopTime = true;
+				// Once alpha passes 0.85, the switch is cleared, the timer resumes, and the alpha
+				// drops back to 0 after 0.6 seconds.
+				bool flag4 = ((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color.a > 0.85F;
+				if (flag4)
+				{
+					change_color.att_Switch = false;
+					this.diff_script.stopTime = false;
+					this.Invoke("reset", 0.6F);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Sets only the background alpha to 0. Its colour is left as it is.
+	/// </summary>
+	public virtual void reset()
+	{
+		float num = (float) 0;
+		Color color = ((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color;
+		float num2;
+		color.a = num2 = num;
+		Color color2;
+		((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color = color2 = color;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class hide_UI : MonoBehaviour
+{
+	public GameObject UI;
+
+	public bool startF;
+
+	public hide_UI()
+	{
+	}
+
+	public virtual void Start()
+	{
+		bool flag = true;
+		// If startF is true, UI is hidden when this object starts.
+		bool flag2 = this.startF == flag;
+		if (flag2)
+		{
+			this.UI.SetActive(false);
+		}
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnMouseUp()
+	{
+		this.UI.SetActive(false);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,50 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class out_Game : MonoBehaviour
+{
+	public GameObject BG_sound;
+
+	public out_Game()
+	{
+	}
+
+	public virtual void Start()
+	{
+		this.BG_sound = (GameObject) GameObject.Find("BG_sound");
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// The scene build index decides the action: index 1 quits, and indexes 2 and 4 destroy
+	/// BG_sound and load "Main". Any other index does nothing.
+	/// </summary>
+	public virtual void OnMouseUp()
+	{
+		bool flag = Application.loadedLevel == 1;
+		if (flag)
+		{
+			Application.Quit();
+		}
+		bool flag2 = Application.loadedLevel == 2;
+		if (flag2)
+		{
+			UnityEngine.Object.Destroy(this.BG_sound);
+			Application.LoadLevel("Main");
+		}
+		bool flag3 = Application.loadedLevel == 4;
+		if (flag3)
+		{
+			UnityEngine.Object.Destroy(this.BG_sound);
+			Application.LoadLevel("Main");
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

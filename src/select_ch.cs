@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class select_ch : MonoBehaviour
+{
+	public select_ch()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// The button's name chooses the direction. nowNum stays in the range 0 to ch_Num - 1.
+	/// </summary>
+	public virtual void OnMouseDown()
+	{
+		bool flag = this.name == "Next_btn";
+		if (flag)
+		{
+			bool flag2 = show_Character.nowNum < show_Character.ch_Num - 1;
+			if (flag2)
+			{
+				show_Character.nowNum = show_Character.nowNum + 1;
+			}
+		}
+		bool flag3 = this.name == "Back_btn";
+		if (flag3)
+		{
+			bool flag4 = show_Character.nowNum > 0;
+			if (flag4)
+			{
+				show_Character.nowNum = show_Character.nowNum - 1;
+			}
+		}
+		MonoBehaviour.print(show_Character.nowNum);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

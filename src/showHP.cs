@@ -1,0 +1,84 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class showHP : MonoBehaviour
+{
+	public float MaxHP;
+
+	[NonSerialized]
+	public static float HP_Num;
+
+	public float scale_Num;
+
+	public GameObject Score_UI;
+
+	public GameObject Tiem_obj;
+
+	public GameTimer Tiem_script;
+
+	public GameObject admob;
+
+	public showHP()
+	{
+		this.MaxHP = (float) 100;
+	}
+
+	/// <summary>
+	/// Static HP starts at 100 once per run. After that it persists across scenes and is reset only
+	/// by the buttons that load a scene.
+	/// </summary>
+	static showHP()
+	{
+		showHP.HP_Num = (float) 100;
+	}
+
+	public virtual void Start()
+	{
+		this.Tiem_obj = (GameObject) GameObject.Find("Main Camera");
+		this.Tiem_script = (GameTimer) this.Tiem_obj.GetComponent(typeof(GameTimer));
+		this.scale_Num = showHP.HP_Num / this.MaxHP;
+		float num = this.scale_Num;
+		Vector3 localScale = this.gameObject.transform.localScale;
+		float num2;
+		localScale.x = num2 = num;
+		Vector3 vector;
+		this.gameObject.transform.localScale = vector = localScale;
+	}
+
+	/// <summary>
+	/// A negative scale from the previous frame means HP ran out, which triggers game over.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		bool flag = this.scale_Num >= 0;
+		if (flag)
+		{
+			// scale_Num can go below 0 once HP is negative. For example, -4 out of 100 gives
+			// -0.04, and the else branch catches it on the next step.
+			this.scale_Num = showHP.HP_Num / this.MaxHP;
+		}
+		else
+		{
+			// The game over steps run on every physics step while HP stays negative. They show the
+			// score UI, save the coins, stop the timer and block walking.
+			this.scale_Num = 0F;
+			this.Score_UI.SetActive(true);
+			UnityEngine.Object.Destroy(this.admob);
+			PlayerPrefs.SetInt("coin", ShowGold.Gold_Num);
+			this.Tiem_script.CancelInvoke("Timer");
+			Control_walk.walkF = false;
+			this.Tiem_script.stopTime = true;
+		}
+		float num = this.scale_Num;
+		Vector3 localScale = this.gameObject.transform.localScale;
+		float num2;
+		localScale.x = num2 = num;
+		Vector3 vector;
+		this.gameObject.transform.localScale = vector = localScale;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
