@@ -12,7 +12,7 @@ public class Cask_Move : MonoBehaviour
 	public GameObject coins;
 
 	public GameObject diff_obj;
-	public b diff_script;
+	public GameTimer diff_script;
 
 	public GameObject cask_obj, Player_obj;
 	public player_hurt Player_script;
@@ -27,7 +27,7 @@ public class Cask_Move : MonoBehaviour
 	public virtual void  Start ()
 	{
 		diff_obj = GameObject.Find("Main Camera");
-		diff_script = (b)diff_obj.GetComponent(typeof(b));
+		diff_script = (GameTimer)diff_obj.GetComponent(typeof(GameTimer));
 		
 		Player_obj = GameObject.Find("Player");
 		Player_script = (player_hurt)Player_obj.GetComponent(typeof(player_hurt));
