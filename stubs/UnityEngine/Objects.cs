@@ -193,7 +193,7 @@ namespace UnityEngine
 		internal void CopyFields(MonoBehaviour copy, Func<object, object> remap)
 		{
 			foreach (var f in GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-				if (!f.IsNotSerialized && !f.IsInitOnly)
+				if (!f.Attributes.HasFlag(FieldAttributes.NotSerialized) && !f.IsInitOnly)
 					f.SetValue(copy, remap(f.GetValue(this)));
 		}
 	}
