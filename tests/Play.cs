@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>Each test plays the game through the host, with its own PlayerPrefs file and fresh statics.</summary>
 public abstract class Play : IDisposable
 {
-	protected readonly Host host;
+	protected Host host;
 	protected readonly StringWriter output = new StringWriter();
 	readonly string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
 
@@ -16,6 +16,12 @@ public abstract class Play : IDisposable
 	{
 		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
 		Console.SetOut(output);
+		Restart();
+	}
+
+	/// <summary>A new run of the game from the logo, with the scripts' shared values as a new run has them.</summary>
+	protected void Restart()
+	{
 		ShowScore.Score_Num = 0;
 		ShowMP.MP_Num = 0;
 		showHP.HP_Num = 100;
@@ -45,9 +51,10 @@ public abstract class Play : IDisposable
 		host.Wait(0.3f);
 	}
 
-	/// <summary>Unlocks the character by its saved flag, selects it and fights.</summary>
+	/// <summary>Unlocks the character by its saved flag, selects it and fights, in a new run.</summary>
 	protected void ToFight(int ch)
 	{
+		Restart();
 		PlayerPrefs.SetInt("ch_" + ch, 1);
 		ToSelect();
 		for (int i = 0; i < ch; i++)
