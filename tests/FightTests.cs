@@ -213,4 +213,162 @@ public class FightTests : Play
 		Assert.Equal("1", Get<TextMesh>("Gold").text);
 		Assert.Equal(new[] { falling }, Shown("coin(Clone)"));
 	}
+
+	void Break(int casks)
+	{
+		for (int i = 0; i < casks; i++)
+			Object.Instantiate(Get<Creat_Cask>("Emitter_R").Cask, new Vector3(-0.8f, -1.6f), Quaternion.identity);
+		host.Click("btn_A");
+		host.Wait(0.6f);
+	}
+
+	[Fact]
+	public void The_MP_bar_fills_and_when_full_the_special_spends_it_darkens_and_holds_the_barrels()
+	{
+		ToFight(0);
+		ClearCasks();
+		Break(9);
+		Assert.Equal((90f, 0.9f), (ShowMP.MP_Num, Find("MP").transform.localScale.x));
+		Assert.Null(Find("btn_S"));
+		Break(2);
+		Assert.Equal((100f, 1f), (ShowMP.MP_Num, Find("MP").transform.localScale.x));
+		var cask = Cask(3);
+		host.Click("btn_S");
+		Assert.Equal(0, ShowMP.MP_Num);
+		Assert.Null(Find("btn_S"));
+		Assert.Single(Shown("att_S_effect(Clone)"));
+		var dark = Get<SpriteRenderer>("dark");
+		float x = cask.transform.position.x;
+		host.Wait(0.24f);
+		Assert.Equal(1, Shown("wave(Clone)").Single().transform.localScale.x);
+		Assert.NotNull(Find("att_S"));
+		Assert.InRange(dark.color.a, 0.3f, 0.85f);
+		Assert.Equal(x, cask.transform.position.x);
+		host.Wait(0.26f);
+		Assert.True(dark.color.a > 0.85f);
+		Assert.True(cask.transform.position.x < x);
+		host.Wait(0.6f);
+		Assert.Equal(0, dark.color.a);
+	}
+
+	[Fact]
+	public void Each_character_has_its_own_special()
+	{
+		for (int ch = 1; ch < 5; ch++)
+		{
+			ToFight(ch);
+			ClearCasks();
+			ShowMP.MP_Num = 110;
+			host.Wait(0.02f);
+			host.Click("btn_S");
+			host.Wait(0.3f);
+			if (ch == 1 || ch == 3)
+			{
+				var shot = ch == 1 ? "bullet(Clone)" : "Scalpel(Clone)";
+				Assert.Equal(new[] { 315f, 225 }, Shown(shot).Select(Angle));
+				host.Wait(0.3f);
+				Assert.Equal(new[] { 315f, 225, 0, 180 }, Shown(shot).Select(Angle));
+			}
+			if (ch == 2)
+				Assert.Equal((-3f, -1f), (X("Player"), Shown("quake(Clone)").Single().transform.position.y));
+			if (ch == 4)
+				Assert.Single(Shown("wave(Clone)"));
+			host.Wait(0.2f);
+			Assert.Equal(ch != 1, Find("att_S") != null);
+			Assert.Equal(0, ShowMP.MP_Num);
+		}
+	}
+
+	[Fact]
+	public void A_barrel_reaching_the_fighter_hurts_it_flashes_the_screen_and_fades_it()
+	{
+		ToFight(0);
+		ClearCasks();
+		Cask(0.7f);
+		WaitFor(() => showHP.HP_Num < 100);
+		var fighter = Fighter().GetComponent<SpriteRenderer>();
+		var flash = Get<Animator>("ScreenFlash");
+		Assert.Equal((87f, "hurt", true), (showHP.HP_Num, Fighter().lastTrigger, flash.bools["flash"]));
+		Assert.InRange(fighter.color.a, 0.2f, 0.3f);
+		host.Wait(0.02f);
+		Assert.Equal(0.87f, Find("Hp").transform.localScale.x);
+		host.Wait(0.2f);
+		Assert.False(flash.bools["flash"]);
+		Assert.InRange(fighter.color.a, 0.6f, 0.9f);
+		host.Wait(0.2f);
+		Assert.Equal(1, fighter.color.a, 3);
+		Assert.Null(Find("Score_UI"));
+	}
+
+	[Fact]
+	public void The_eighth_hit_ends_the_game_with_the_score_panel_and_saves_coins_and_best_score()
+	{
+		PlayerPrefs.SetInt("Best_Score", 3);
+		ToFight(0);
+		ShowScore.Score_Num = 4;
+		ShowGold.Gold_Num = 6;
+		WaitFor(() => showHP.HP_Num < 30, 15);
+		host.Wait(0.1f);
+		Assert.Null(Find("Score_UI"));
+		WaitFor(() => Find("Score_UI") != null, 10);
+		host.Wait(0.1f);
+		Assert.Equal(-4, showHP.HP_Num);
+		Assert.Equal(Get<GameTimer>("Main Camera").TimeNum.ToString(), Get<TextMesh>("survival").text);
+		Assert.Equal(("4", "4"), (Get<TextMesh>("now").text, Get<TextMesh>("best").text));
+		Assert.Equal((6, 4), (PlayerPrefs.GetInt("coin"), PlayerPrefs.GetInt("Best_Score")));
+		Assert.Null(Find("admob"));
+		var time = Get<TextMesh>("Time").text;
+		int casks = Casks().Length;
+		host.Wait(6);
+		Assert.Equal((time, casks), (Get<TextMesh>("Time").text, Casks().Length));
+		host.Press("Control_L");
+		host.Wait(0.2f);
+		Assert.Equal(0, X("Player"));
+	}
+
+	[Fact]
+	public void Escape_pauses_and_continue_replay_and_back_leave_the_stop_panel()
+	{
+		ToFight(0);
+		Assert.Null(Find("StopUI"));
+		host.Key(KeyCode.Escape);
+		Assert.Equal(0, Time.timeScale);
+		float x = Casks()[0].transform.position.x;
+		host.Wait(1);
+		Assert.Equal(x, Casks()[0].transform.position.x);
+		host.Click("stop_continue");
+		Assert.Null(Find("StopUI"));
+		Assert.Equal(1, Time.timeScale);
+		host.Wait(0.1f);
+		Assert.True(Casks()[0].transform.position.x > x);
+		var player = Find("Player");
+		ShowScore.Score_Num = 2;
+		host.Key(KeyCode.Escape);
+		host.Click("stop_replay");
+		Assert.Equal((1f, 0), (Time.timeScale, ShowScore.Score_Num));
+		Assert.NotSame(player, Find("Player"));
+		Assert.Equal("BonusStage", Engine.loadedScene);
+		host.Wait(0.1f);
+		host.Key(KeyCode.Escape);
+		host.Click("stop_back");
+		Assert.Equal(("select_ch", 1f), (Engine.loadedScene, Time.timeScale));
+	}
+
+	[Fact]
+	public void After_the_game_again_restarts_the_stage_and_home_opens_Main_with_all_reset()
+	{
+		foreach (var (button, scene) in new[] { ("again", "BonusStage"), ("home", "Main") })
+		{
+			ToFight(0);
+			ShowScore.Score_Num = 2;
+			ShowMP.MP_Num = 30;
+			showHP.HP_Num = -1;
+			host.Wait(0.1f);
+			host.Click(button);
+			Assert.Equal((scene, 0, 0f, 100f), (Engine.loadedScene, ShowScore.Score_Num, ShowMP.MP_Num, showHP.HP_Num));
+			host.Wait(0.1f);
+			Assert.Null(Find("Score_UI"));
+			Assert.True(Control_walk.walkF);
+		}
+	}
 }
