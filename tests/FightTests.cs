@@ -180,7 +180,7 @@ public class FightTests : Play
 		Assert.Equal(1, image.color.a, 3);
 		host.Click("btn_A");
 		WaitFor(() => cask.hp == 0);
-		Assert.Equal((1, 10f, "cask_over", "Untagged"), (ShowScore.Score_Num, ShowMP.MP_Num, cask.anim.lastTrigger, cask.tag));
+		Assert.Equal((1, 10f, "cask_over", "Untagged"), (ShowScore.Score_Num, ShowMP.MP_Num, cask.anim.lastTrigger, cask.gameObject.tag));
 		Assert.Single(Shown("coin(Clone)"));
 		Assert.Contains("sound break", output.ToString());
 		host.Wait(0.02f);

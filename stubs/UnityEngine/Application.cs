@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static void LoadLevel(string name) => Engine.pendingLevel = name;
 
 		/// <summary>Ends the host's run.</summary>
-		public static void Quit() => Engine.quit = true;
+		public static void Quit() => Engine.hasQuit = true;
 
 		/// <summary>There is no browser: prints the address.</summary>
 		public static void OpenURL(string url) => Console.WriteLine("open " + url);

@@ -31,11 +31,10 @@ namespace UnityEngine
 		internal static double clock;
 		internal static string pendingLevel;
 		internal static KeyCode key;
-		internal static bool quit;
 
 		/// <summary>Errors thrown by scripts: printed, and the frame goes on, as in the engine.</summary>
 		public static readonly List<string> errors = new List<string>();
-		public static bool hasQuit => quit;
+		public static bool hasQuit { get; internal set; }
 		public static string loadedScene => scenes[Application.loadedLevel].name;
 
 		/// <summary>Each active object of the scene, in the order they were made.</summary>
@@ -51,7 +50,7 @@ namespace UnityEngine
 			errors.Clear();
 			clock = 0;
 			Time.timeScale = 1;
-			quit = false;
+			hasQuit = false;
 			pendingLevel = null;
 			scenes = table;
 			Load(0);

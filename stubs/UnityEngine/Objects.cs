@@ -108,7 +108,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public Collider2D collider2D => GetComponent<Collider2D>();
 		public Rigidbody2D rigidbody2D => GetComponent<Rigidbody2D>();
 
