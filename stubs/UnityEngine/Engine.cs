@@ -76,9 +76,9 @@ namespace UnityEngine
 				Each("FixedUpdate");
 				Physics();
 			}
-			if (mouseDown != null && mouseDown.activeInHierarchy)
+			if (mouseDown != null)
 				Message(mouseDown, "OnMouseDown");
-			if (mouseUp != null && mouseUp.activeInHierarchy)
+			if (mouseUp != null)
 				Message(mouseUp, "OnMouseUp");
 			RunStarts();
 			Each("Update");
@@ -157,6 +157,7 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Scripts(GameObject go) => go.components.OfType<MonoBehaviour>().ToList();
 
+		/// <summary>Calls the method on each script of the object while it is active.</summary>
 		internal static void Message(GameObject go, string method, params object[] args)
 		{
 			foreach (var mb in Scripts(go))

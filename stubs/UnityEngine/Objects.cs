@@ -93,11 +93,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls the method on each script of the object; an inactive object gets nothing.</summary>
-		public void SendMessage(string methodName)
-		{
-			if (activeInHierarchy)
-				Engine.Message(this, methodName);
-		}
+		public void SendMessage(string methodName) => Engine.Message(this, methodName);
 
 		/// <summary>The first active object of that name in the scene, or null.</summary>
 		public static GameObject Find(string name) => Engine.objects.Find(o => o.name == name && o.activeInHierarchy);
