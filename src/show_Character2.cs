@@ -8,6 +8,7 @@ public class show_Character2 : MonoBehaviour {
 	public GameObject loop_A;
 	[System.NonSerialized] public static int nowNum;
 	public float TargetX ;
+	private int shownNum;
 	
 	
 		/// <summary>
@@ -32,8 +33,8 @@ public class show_Character2 : MonoBehaviour {
 	public void Update () {
 		TargetX =nowNum*-2;
 		if (Mathf.Abs(TargetX -  gameObject.transform.position.x) > 0.05f){
-			// At index -1 the row is first set to x -4 so it eases in from the right.
-			if(nowNum == -1){
+			// When the index turns to -1 the row is first set to x -4, once, so it eases in from there.
+			if(nowNum == -1 && shownNum != -1){
 				var a = -4;
 				var pos= gameObject.transform.position;
 			pos.x = a;
@@ -53,5 +54,6 @@ public class show_Character2 : MonoBehaviour {
 			pos.x = newX2;
 		gameObject.transform.position = pos;
 		}
+		shownNum = nowNum;
 	}
 }

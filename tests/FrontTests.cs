@@ -127,6 +127,9 @@ public class FrontTests : Play
 		Assert.Equal(7, row.Count);
 		Assert.Equal(("ch_0(Clone)", 10f), (row[5].name, row[5].transform.position.x));
 		Assert.Equal(("ch_4(Clone)", -2f), (row[6].name, row[6].transform.position.x));
+		show_Character2.nowNum = -1;
+		host.Wait(1.2f);
+		Assert.Equal(2, X("list"));
 		var music = Find("BG_sound");
 		host.Key(KeyCode.Escape);
 		Assert.Equal("Main", Engine.loadedScene);
