@@ -49,13 +49,13 @@ public class ShowMP : MonoBehaviour
 		{
 			this.scale_Num = 0F;
 		}
-		// When MP goes past MaxMP, it is capped at MaxMP and btn_S is shown. scale_Num keeps the
-		// value it had on the previous frame.
-		bool flag2 = ShowMP.MP_Num <= this.MaxMP;
+		// When MP reaches MaxMP, it is capped at MaxMP, the bar is full and btn_S is shown.
+		bool flag2 = ShowMP.MP_Num < this.MaxMP;
 		if (!flag2)
 		{
 			ShowMP.MP_Num = this.MaxMP;
 			this.btnS.SetActive(true);
+			this.scale_Num = ShowMP.MP_Num / this.MaxMP;
 		}
 		else
 		{

@@ -230,8 +230,9 @@ public class FightTests : Play
 		Break(9);
 		Assert.Equal((90f, 0.9f), (ShowMP.MP_Num, Find("MP").transform.localScale.x));
 		Assert.Null(Find("btn_S"));
-		Break(2);
+		Break(1);
 		Assert.Equal((100f, 1f), (ShowMP.MP_Num, Find("MP").transform.localScale.x));
+		Assert.NotNull(Find("btn_S"));
 		var cask = Cask(3);
 		host.Click("btn_S");
 		Assert.Equal(0, ShowMP.MP_Num);
