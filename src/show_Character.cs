@@ -106,10 +106,10 @@ public class show_Character : MonoBehaviour {
 for(var a = 0; a < Ch_arr.Length; a++ ){
 	
 		
-		animator = (Animator)Ch_arr[a].GetComponent(typeof(Animator));
+		animator = (Animator)Ch_clone_arr[a].GetComponent(typeof(Animator));
 	    (animator.GetComponent(typeof( SpriteRenderer)) as SpriteRenderer).color = new Color(0,0,0,1);
 }	
-	animator = (Animator)Ch_arr[nowNum].GetComponent(typeof(Animator));
+	animator = (Animator)Ch_clone_arr[nowNum].GetComponent(typeof(Animator));
 	    (animator.GetComponent(typeof( SpriteRenderer)) as SpriteRenderer).color = new Color(1,1,1,1);
 	    }
 	    

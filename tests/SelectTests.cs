@@ -41,6 +41,10 @@ public class SelectTests : Play
 		Assert.InRange(X("ch"), -6f, x - 0.01f);
 		host.Wait(1);
 		Assert.Equal(-6, X("ch"));
+		var row = Find("ch").GetComponent<show_Character>();
+		row.changCh();
+		Assert.Equal(new[] { 0f, 0, 0, 1, 0 }, Row().Select(c => c.GetComponent<SpriteRenderer>().color.r));
+		Assert.Equal(1, row.Ch_arr[0].GetComponent<SpriteRenderer>().color.r);
 	}
 
 	[Fact]
