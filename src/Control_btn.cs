@@ -135,6 +135,8 @@ public class Control_btn : MonoBehaviour
 		effScale.x = playerScale;
 		Eff.transform.localScale = effScale;
 
+		// The press's own hide, due 0.3 s after it, would cut this hit area short.
+		CancelInvoke("HideAtt");
 		Invoke("showS", 0.2f);
 		Invoke("HideAtt", 0.4f);
 	
