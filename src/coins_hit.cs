@@ -43,9 +43,10 @@ public class coins_hit : MonoBehaviour
 			bool flag3 = this.rigidbody2D.isKinematic == flag;
 			if (flag3)
 			{
-				// The coin count goes up as soon as the coin is touched. It can count again if the
-				// player re-enters before the delayed Destroy runs.
+				// The coin count goes up as soon as the coin is touched, once: its collider is turned
+				// off while it waits for the delayed Destroy.
 				UnityEngine.Object.Destroy(this.gameObject, this.time);
+				this.collider2D.enabled = false;
 				ShowGold.Gold_Num = ShowGold.Gold_Num + 1;
 				AudioSource.PlayClipAtPoint(this.coin_Sound, new Vector3((float) 0, (float) 0, (float) 0), 0.4F);
 			}

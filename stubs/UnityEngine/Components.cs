@@ -70,10 +70,10 @@ namespace UnityEngine
 			Console.WriteLine("sound " + clip?.name);
 	}
 
-	/// <summary>A box, scaled with its object, centred at the offset.</summary>
+	/// <summary>A box, scaled with its object, centred at the offset; a disabled one touches nothing.</summary>
 	public class Collider2D : Component
 	{
-		public bool isTrigger;
+		public bool isTrigger, enabled = true;
 		public Vector2 size = new Vector2(1, 1);
 		public Vector2 offset;
 

@@ -265,7 +265,7 @@ namespace UnityEngine
 		/// </summary>
 		static void Physics()
 		{
-			var colliders = shown.SelectMany(o => o.components.OfType<Collider2D>()).ToList();
+			var colliders = shown.SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
 			var floors = colliders.Where(c => !c.isTrigger && c.rigidbody2D == null).ToList();
 			foreach (var body in shown.Select(o => o.rigidbody2D).Where(b => b != null && !b.isKinematic).ToList())
 			{
