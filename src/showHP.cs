@@ -47,15 +47,13 @@ public class showHP : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A negative scale from the previous frame means HP ran out, which triggers game over.
+	/// A negative HP means HP ran out, which empties the bar and triggers game over.
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		bool flag = this.scale_Num >= 0;
+		bool flag = showHP.HP_Num >= 0;
 		if (flag)
 		{
-			// scale_Num can go below 0 once HP is negative. For example, -4 out of 100 gives
-			// -0.04, and the else branch catches it on the next step.
 			this.scale_Num = showHP.HP_Num / this.MaxHP;
 		}
 		else
