@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Play_Control : MonoBehaviour
@@ -31,13 +30,10 @@ public class Play_Control : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		int num = 0;
-		int num2 = Extensions.get_length(this.ch_arr);
-		while (num < num2)
+		for (int i = 0; i < this.ch_arr.Length; i++)
 		{
-			this.ch_arr[num].SetActive(false);
-			this.ch_icon_arr[num].SetActive(false);
-			num = num + 1;
+			this.ch_arr[i].SetActive(false);
+			this.ch_icon_arr[i].SetActive(false);
 		}
 		// ch_Num must be a valid index into both arrays, or this line throws.
 		this.ch_arr[Figth_btn.ch_Num].SetActive(true);
@@ -59,42 +55,31 @@ public class Play_Control : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		bool flag = Play_Control.Control_F == "L";
-		if (flag)
+		if (Play_Control.Control_F == "L")
 		{
 			this.anim.SetTrigger("walk");
 		}
-		bool flag2 = Play_Control.Control_F == "R";
-		if (flag2)
+		if (Play_Control.Control_F == "R")
 		{
 			this.anim.SetTrigger("walk");
 		}
-		bool flag3 = Play_Control.Control_F == string.Empty;
-		if (flag3)
+		if (Play_Control.Control_F == string.Empty)
 		{
 			this.anim.SetTrigger("wait");
 		}
 		// Clamps x to the range -3.2 to 3.2 after movement has been applied. For example, x = -3.5
 		// is set back to -3.2.
-		bool flag4 = this.gameObject.transform.position.x >= -3.2F;
-		if (!flag4)
+		if (this.gameObject.transform.position.x < -3.2F)
 		{
-			float num = -3.2F;
 			Vector3 position = this.gameObject.transform.position;
-			float num2;
-			position.x = num2 = num;
-			Vector3 vector;
-			this.gameObject.transform.position = vector = position;
+			position.x = -3.2F;
+			this.gameObject.transform.position = position;
 		}
-		bool flag5 = this.gameObject.transform.position.x <= 3.2F;
-		if (!flag5)
+		if (this.gameObject.transform.position.x > 3.2F)
 		{
-			float num3 = 3.2F;
 			Vector3 position2 = this.gameObject.transform.position;
-			float num4;
-			position2.x = num4 = num3;
-			Vector3 vector2;
-			this.gameObject.transform.position = vector2 = position2;
+			position2.x = 3.2F;
+			this.gameObject.transform.position = position2;
 		}
 	}
 

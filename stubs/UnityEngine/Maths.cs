@@ -64,11 +64,3 @@ namespace UnityEngine
 
 	public enum KeyCode { None, Escape }
 }
-
-namespace UnityScript.Lang
-{
-	public class Extensions
-	{
-		public static int get_length(Array a) => a.Length;
-	}
-}
