@@ -15,12 +15,12 @@ public class ShowMP : MonoBehaviour
 
 	public ShowMP()
 	{
-		this.MaxMP = (float) 100;
+		this.MaxMP = 100;
 	}
 
 	public virtual void Awake()
 	{
-		this.btnS = (GameObject) GameObject.Find("btn_S");
+		this.btnS = GameObject.Find("btn_S");
 	}
 
 	/// <summary>
@@ -31,12 +31,9 @@ public class ShowMP : MonoBehaviour
 	{
 		this.scale_Num = ShowMP.MP_Num / this.MaxMP;
 		this.btnS.SetActive(false);
-		float num = this.scale_Num;
 		Vector3 localScale = this.gameObject.transform.localScale;
-		float num2;
-		localScale.x = num2 = num;
-		Vector3 vector;
-		this.gameObject.transform.localScale = vector = localScale;
+		localScale.x = this.scale_Num;
+		this.gameObject.transform.localScale = localScale;
 	}
 
 	/// <summary>
@@ -44,14 +41,12 @@ public class ShowMP : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = this.scale_Num >= 0;
-		if (!flag)
+		if (this.scale_Num < 0)
 		{
 			this.scale_Num = 0F;
 		}
 		// When MP reaches MaxMP, it is capped at MaxMP, the bar is full and btn_S is shown.
-		bool flag2 = ShowMP.MP_Num < this.MaxMP;
-		if (!flag2)
+		if (ShowMP.MP_Num >= this.MaxMP)
 		{
 			ShowMP.MP_Num = this.MaxMP;
 			this.btnS.SetActive(true);
@@ -61,12 +56,9 @@ public class ShowMP : MonoBehaviour
 		{
 			this.scale_Num = ShowMP.MP_Num / this.MaxMP;
 		}
-		float num = this.scale_Num;
 		Vector3 localScale = this.gameObject.transform.localScale;
-		float num2;
-		localScale.x = num2 = num;
-		Vector3 vector;
-		this.gameObject.transform.localScale = vector = localScale;
+		localScale.x = this.scale_Num;
+		this.gameObject.transform.localScale = localScale;
 	}
 
 	public virtual void Main()

@@ -21,7 +21,7 @@ public class showHP : MonoBehaviour
 
 	public showHP()
 	{
-		this.MaxHP = (float) 100;
+		this.MaxHP = 100;
 	}
 
 	/// <summary>
@@ -30,20 +30,17 @@ public class showHP : MonoBehaviour
 	/// </summary>
 	static showHP()
 	{
-		showHP.HP_Num = (float) 100;
+		showHP.HP_Num = 100;
 	}
 
 	public virtual void Start()
 	{
-		this.Tiem_obj = (GameObject) GameObject.Find("Main Camera");
+		this.Tiem_obj = GameObject.Find("Main Camera");
 		this.Tiem_script = (GameTimer) this.Tiem_obj.GetComponent(typeof(GameTimer));
 		this.scale_Num = showHP.HP_Num / this.MaxHP;
-		float num = this.scale_Num;
 		Vector3 localScale = this.gameObject.transform.localScale;
-		float num2;
-		localScale.x = num2 = num;
-		Vector3 vector;
-		this.gameObject.transform.localScale = vector = localScale;
+		localScale.x = this.scale_Num;
+		this.gameObject.transform.localScale = localScale;
 	}
 
 	/// <summary>
@@ -51,8 +48,7 @@ public class showHP : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		bool flag = showHP.HP_Num >= 0;
-		if (flag)
+		if (showHP.HP_Num >= 0)
 		{
 			this.scale_Num = showHP.HP_Num / this.MaxHP;
 		}
@@ -68,12 +64,9 @@ public class showHP : MonoBehaviour
 			Control_walk.walkF = false;
 			this.Tiem_script.stopTime = true;
 		}
-		float num = this.scale_Num;
 		Vector3 localScale = this.gameObject.transform.localScale;
-		float num2;
-		localScale.x = num2 = num;
-		Vector3 vector;
-		this.gameObject.transform.localScale = vector = localScale;
+		localScale.x = this.scale_Num;
+		this.gameObject.transform.localScale = localScale;
 	}
 
 	public virtual void Main()
