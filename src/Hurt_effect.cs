@@ -22,15 +22,12 @@ public class Hurt_effect : MonoBehaviour
 	{
 		// Only the alpha channel is read or changed; the RGB values of the sprite colour are left
 		// as they are.
-		bool flag = ((SpriteRenderer) this.obj.GetComponent(typeof(SpriteRenderer))).color.a >= 1F;
-		if (!flag)
+		if (((SpriteRenderer) this.obj.GetComponent(typeof(SpriteRenderer))).color.a < 1F)
 		{
-			float num = ((SpriteRenderer) this.obj.GetComponent(typeof(SpriteRenderer))).color.a + 0.05F;
+			float alpha = ((SpriteRenderer) this.obj.GetComponent(typeof(SpriteRenderer))).color.a + 0.05F;
 			Color color = ((SpriteRenderer) this.obj.GetComponent(typeof(SpriteRenderer))).color;
-			float num2;
-			color.a = num2 = num;
-			Color color2;
-			((SpriteRenderer) this.obj.GetComponent(typeof(SpriteRenderer))).color = color2 = color;
+			color.a = alpha;
+			((SpriteRenderer) this.obj.GetComponent(typeof(SpriteRenderer))).color = color;
 		}
 	}
 

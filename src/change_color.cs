@@ -19,7 +19,7 @@ public class change_color : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.diff_obj = (GameObject) GameObject.Find("Main Camera");
+		this.diff_obj = GameObject.Find("Main Camera");
 		this.diff_script = (GameTimer) this.diff_obj.GetComponent(typeof(GameTimer));
 		this.reset();
 	}
@@ -30,24 +30,18 @@ public class change_color : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		bool flag2 = ((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color.a < 0.85F;
-		if (flag2)
+		if (((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color.a < 0.85F)
 		{
-			bool flag3 = change_color.att_Switch == flag;
-			if (flag3)
+			if (change_color.att_Switch)
 			{
-				float num = ((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color.a + 0.04F;
+				float alpha = ((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color.a + 0.04F;
 				Color color = ((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color;
-				float num2;
-				color.a = num2 = num;
-				Color color2;
-				((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color = color2 = color;
+				color.a = alpha;
+				((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color = color;
 				this.diff_script.stopTime = true;
 				// Once alpha passes 0.85, the switch is cleared, the timer resumes, and the alpha
 				// drops back to 0 after 0.6 seconds.
-				bool flag4 = ((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color.a > 0.85F;
-				if (flag4)
+				if (((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color.a > 0.85F)
 				{
 					change_color.att_Switch = false;
 					this.diff_script.stopTime = false;
@@ -62,12 +56,9 @@ public class change_color : MonoBehaviour
 	/// </summary>
 	public virtual void reset()
 	{
-		float num = (float) 0;
 		Color color = ((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color;
-		float num2;
-		color.a = num2 = num;
-		Color color2;
-		((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color = color2 = color;
+		color.a = 0;
+		((SpriteRenderer) this.bg_obj.GetComponent(typeof(SpriteRenderer))).color = color;
 	}
 
 	public virtual void Main()

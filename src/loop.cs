@@ -20,21 +20,16 @@ public class loop : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		float num = this.gameObject.transform.position.y + 0.02F;
+		float y = this.gameObject.transform.position.y + 0.02F;
 		Vector3 position = this.gameObject.transform.position;
-		float num2;
-		position.y = num2 = num;
-		Vector3 vector;
-		this.gameObject.transform.position = vector = position;
-		bool flag = this.gameObject.transform.position.y <= (float) 12;
-		if (!flag)
+		position.y = y;
+		this.gameObject.transform.position = position;
+		if (this.gameObject.transform.position.y > 12)
 		{
-			float num3 = this.target.transform.position.y - (float) 12;
+			float y2 = this.target.transform.position.y - 12;
 			Vector3 position2 = this.gameObject.transform.position;
-			float num4;
-			position2.y = num4 = num3;
-			Vector3 vector2;
-			this.gameObject.transform.position = vector2 = position2;
+			position2.y = y2;
+			this.gameObject.transform.position = position2;
 		}
 	}
 
