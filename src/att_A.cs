@@ -20,28 +20,24 @@ public class att_A : MonoBehaviour
 
 	public virtual void OnTriggerEnter2D(Collider2D hit)
 	{
-		bool flag = hit.gameObject.tag == "Cask";
-		if (flag)
+		if (hit.gameObject.tag == "Cask")
 		{
 			// The player's x scale gives the facing direction as ±1, and the force pushes against
 			// that sign.
-			int num = (int) this.Player.transform.localScale.x;
+			int facing = (int) this.Player.transform.localScale.x;
 			// The object's name selects the vertical push: att_A uses 150, att_S uses 50 and att_B
 			// uses 10. The horizontal force is always 10.
-			bool flag2 = this.gameObject.name == "att_A";
-			if (flag2)
+			if (this.gameObject.name == "att_A")
 			{
-				hit.gameObject.rigidbody2D.AddForce(new Vector2((float) (10 * -num), (float) 150));
+				hit.gameObject.rigidbody2D.AddForce(new Vector2(10 * -facing, 150));
 			}
-			bool flag3 = this.gameObject.name == "att_B";
-			if (flag3)
+			if (this.gameObject.name == "att_B")
 			{
-				hit.gameObject.rigidbody2D.AddForce(new Vector2((float) (10 * -num), (float) 10));
+				hit.gameObject.rigidbody2D.AddForce(new Vector2(10 * -facing, 10));
 			}
-			bool flag4 = this.gameObject.name == "att_S";
-			if (flag4)
+			if (this.gameObject.name == "att_S")
 			{
-				hit.gameObject.rigidbody2D.AddForce(new Vector2((float) (10 * -num), (float) 50));
+				hit.gameObject.rigidbody2D.AddForce(new Vector2(10 * -facing, 50));
 			}
 		}
 	}

@@ -16,7 +16,7 @@ public class player_hurt : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.Control_obj = (GameObject) GameObject.Find("Control_obj");
+		this.Control_obj = GameObject.Find("Control_obj");
 		this.Control_script = (Control_Move) this.Control_obj.GetComponent(typeof(Control_Move));
 	}
 
@@ -26,16 +26,12 @@ public class player_hurt : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter2D(Collider2D hit)
 	{
-		bool flag = hit.gameObject.tag == "Cask";
-		if (flag)
+		if (hit.gameObject.tag == "Cask")
 		{
 			this.Play_Hurt();
-			float num = 0.2F;
 			Color color = ((SpriteRenderer) this.Control_script.Ch.GetComponent(typeof(SpriteRenderer))).color;
-			float num2;
-			color.a = num2 = num;
-			Color color2;
-			((SpriteRenderer) this.Control_script.Ch.GetComponent(typeof(SpriteRenderer))).color = color2 = color;
+			color.a = 0.2F;
+			((SpriteRenderer) this.Control_script.Ch.GetComponent(typeof(SpriteRenderer))).color = color;
 			Control_walk.walkF = false;
 		}
 	}
