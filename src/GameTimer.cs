@@ -29,7 +29,7 @@ public class GameTimer : MonoBehaviour
 		this.d_num = 0;
 		this.time_txt.text = string.Empty + this.TimeNum;
 		// Timer first runs at once and then every second.
-		this.InvokeRepeating("Timer", (float) 0, (float) 1);
+		this.InvokeRepeating("Timer", 0, 1);
 		this.stopTime = false;
 	}
 

@@ -24,7 +24,7 @@ public class Survival_time : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		this.Tiem_obj = (GameObject) GameObject.Find("Main Camera");
+		this.Tiem_obj = GameObject.Find("Main Camera");
 		this.Tiem_script = (GameTimer) this.Tiem_obj.GetComponent(typeof(GameTimer));
 	}
 

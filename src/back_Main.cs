@@ -16,7 +16,7 @@ public class back_Main : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.showHp_obj = (GameObject) GameObject.Find("Hp");
+		this.showHp_obj = GameObject.Find("Hp");
 		this.showHp_script = (showHP) this.showHp_obj.GetComponent(typeof(showHP));
 	}
 
@@ -28,7 +28,7 @@ public class back_Main : MonoBehaviour
 	{
 		Application.LoadLevel("Main");
 		ShowScore.Score_Num = 0;
-		ShowMP.MP_Num = (float) 0;
+		ShowMP.MP_Num = 0;
 		// HP is reset to MaxHP so that showHP does not see an empty bar and trigger game over
 		// again in the next scene.
 		showHP.HP_Num = this.showHp_script.MaxHP;

@@ -16,7 +16,7 @@ public class back_select : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.showHp_obj = (GameObject) GameObject.Find("Hp");
+		this.showHp_obj = GameObject.Find("Hp");
 		this.showHp_script = (showHP) this.showHp_obj.GetComponent(typeof(showHP));
 	}
 
@@ -30,10 +30,10 @@ public class back_select : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUp()
 	{
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 		Application.LoadLevel("select_ch");
 		ShowScore.Score_Num = 0;
-		ShowMP.MP_Num = (float) 0;
+		ShowMP.MP_Num = 0;
 		showHP.HP_Num = this.showHp_script.MaxHP;
 		this.showHp_script.Score_UI.SetActive(false);
 		UnityEngine.Object.Destroy(this.admob);

@@ -26,7 +26,7 @@ public class btn_effect : MonoBehaviour
 		bool flag = this.btn_Sound != null;
 		if (flag)
 		{
-			AudioSource.PlayClipAtPoint(this.btn_Sound, new Vector3((float) 0, (float) 0, (float) 0));
+			AudioSource.PlayClipAtPoint(this.btn_Sound, new Vector3(0, 0, 0));
 		}
 		this.transform.localScale = new Vector3(0.85F, 0.85F, 0.85F);
 	}
@@ -36,7 +36,7 @@ public class btn_effect : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUp()
 	{
-		this.transform.localScale = new Vector3((float) 1, (float) 1, (float) 1);
+		this.transform.localScale = new Vector3(1, 1, 1);
 	}
 
 	public virtual void Main()

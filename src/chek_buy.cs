@@ -14,7 +14,7 @@ public class chek_buy : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.buy_obj = (GameObject) GameObject.Find("Fight");
+		this.buy_obj = GameObject.Find("Fight");
 		this.buy_script = (Figth_btn) this.buy_obj.GetComponent(typeof(Figth_btn));
 	}
 
@@ -29,7 +29,7 @@ public class chek_buy : MonoBehaviour
 	{
 		this.buy_script.Message_num = 1;
 		this.buy_script.showMessage();
-		MonoBehaviour.print("hit!!");
+		print("hit!!");
 	}
 
 	public virtual void Main()

@@ -17,7 +17,7 @@ public class coins_hit : MonoBehaviour
 	public virtual void Start()
 	{
 		// One upward impulse is applied at spawn, scaled by power.
-		this.rigidbody2D.AddForce((Vector2) (Vector3.up * this.power));
+		this.rigidbody2D.AddForce(Vector3.up * this.power);
 	}
 
 	/// <summary>
@@ -48,7 +48,7 @@ public class coins_hit : MonoBehaviour
 				UnityEngine.Object.Destroy(this.gameObject, this.time);
 				this.collider2D.enabled = false;
 				ShowGold.Gold_Num = ShowGold.Gold_Num + 1;
-				AudioSource.PlayClipAtPoint(this.coin_Sound, new Vector3((float) 0, (float) 0, (float) 0), 0.4F);
+				AudioSource.PlayClipAtPoint(this.coin_Sound, new Vector3(0, 0, 0), 0.4F);
 			}
 		}
 	}

@@ -12,7 +12,7 @@ public class out_Game : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.BG_sound = (GameObject) GameObject.Find("BG_sound");
+		this.BG_sound = GameObject.Find("BG_sound");
 	}
 
 	public virtual void Update()

@@ -21,7 +21,7 @@ public class play_btn : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUp()
 	{
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 	}
 
 	public virtual void Main()

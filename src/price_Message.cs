@@ -25,7 +25,7 @@ public class price_Message : MonoBehaviour
 	public virtual void Start()
 	{
 		this.Message_num = 0;
-		this.Fight_obj = (GameObject) GameObject.Find("Fight");
+		this.Fight_obj = GameObject.Find("Fight");
 		this.Fight_script = (Figth_btn) this.Fight_obj.GetComponent(typeof(Figth_btn));
 	}
 

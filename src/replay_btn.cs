@@ -14,7 +14,7 @@ public class replay_btn : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.showHp_obj = (GameObject) GameObject.Find("Hp");
+		this.showHp_obj = GameObject.Find("Hp");
 		this.showHp_script = (showHP) this.showHp_obj.GetComponent(typeof(showHP));
 	}
 
@@ -29,10 +29,10 @@ public class replay_btn : MonoBehaviour
 	{
 		Application.LoadLevel("BonusStage");
 		ShowScore.Score_Num = 0;
-		ShowMP.MP_Num = (float) 0;
+		ShowMP.MP_Num = 0;
 		showHP.HP_Num = this.showHp_script.MaxHP;
 		this.showHp_script.Score_UI.SetActive(false);
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 	}
 
 	public virtual void Main()

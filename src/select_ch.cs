@@ -39,7 +39,7 @@ public class select_ch : MonoBehaviour
 				show_Character.nowNum = show_Character.nowNum - 1;
 			}
 		}
-		MonoBehaviour.print(show_Character.nowNum);
+		print(show_Character.nowNum);
 	}
 
 	public virtual void Main()

@@ -22,8 +22,8 @@ public class showScore_UI : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		this.GameOverUI = (GameObject) GameObject.Find("GameOverUI");
-		this.loading_UI = (GameObject) GameObject.Find("loading");
+		this.GameOverUI = GameObject.Find("GameOverUI");
+		this.loading_UI = GameObject.Find("loading");
 		this.GameOverUI.SetActive(false);
 		this.loading_UI.SetActive(false);
 	}
