@@ -44,15 +44,13 @@ public class GameTimer : MonoBehaviour
 		// diff_arr holds the time thresholds. When TimeNum passes diff_arr[d_num], Difficulty goes
 		// up by 1 and d_num moves on. For example, with {10,30}, the step happens at 11 and again
 		// at 31.
-		bool flag = this.TimeNum > this.diff_arr[this.d_num];
-		if (flag)
+		if (this.TimeNum > this.diff_arr[this.d_num])
 		{
 			this.Difficulty = this.Difficulty + 1;
 			this.d_num = this.d_num + 1;
 			// d_num is clamped to the last index, so after the last threshold Difficulty still
 			// goes up once per tick.
-			bool flag2 = this.d_num > this.diff_arr.Length - 1;
-			if (flag2)
+			if (this.d_num > this.diff_arr.Length - 1)
 			{
 				this.d_num = this.diff_arr.Length - 1;
 			}

@@ -23,8 +23,7 @@ public class bs_score : MonoBehaviour
 	public virtual void Update()
 	{
 		// The new best is saved as soon as the live score passes it, not at game over.
-		bool flag = ShowScore.Score_Num > this.bs_Score;
-		if (flag)
+		if (ShowScore.Score_Num > this.bs_Score)
 		{
 			PlayerPrefs.SetInt("Best_Score", ShowScore.Score_Num);
 			this.bs_Score = PlayerPrefs.GetInt("Best_Score");

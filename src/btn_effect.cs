@@ -23,8 +23,7 @@ public class btn_effect : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		bool flag = this.btn_Sound != null;
-		if (flag)
+		if (this.btn_Sound != null)
 		{
 			AudioSource.PlayClipAtPoint(this.btn_Sound, new Vector3(0, 0, 0));
 		}

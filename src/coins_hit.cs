@@ -25,8 +25,7 @@ public class coins_hit : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		bool flag = this.transform.position.y >= -1.325F;
-		if (!flag)
+		if (this.transform.position.y < -1.325F)
 		{
 			this.rigidbody2D.isKinematic = true;
 		}
@@ -34,14 +33,11 @@ public class coins_hit : MonoBehaviour
 
 	public virtual void OnTriggerEnter2D(Collider2D hit)
 	{
-		bool flag = true;
-		bool flag2 = hit.gameObject.tag == "Player";
-		if (flag2)
+		if (hit.gameObject.tag == "Player")
 		{
 			// Only a coin that has landed and is kinematic can be collected. A coin still in the
 			// air passes through the player.
-			bool flag3 = this.rigidbody2D.isKinematic == flag;
-			if (flag3)
+			if (this.rigidbody2D.isKinematic)
 			{
 				// The coin count goes up as soon as the coin is touched, once: its collider is turned
 				// off while it waits for the delayed Destroy.

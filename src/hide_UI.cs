@@ -14,10 +14,8 @@ public class hide_UI : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
 		// If startF is true, UI is hidden when this object starts.
-		bool flag2 = this.startF == flag;
-		if (flag2)
+		if (this.startF)
 		{
 			this.UI.SetActive(false);
 		}

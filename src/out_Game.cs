@@ -25,19 +25,16 @@ public class out_Game : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUp()
 	{
-		bool flag = Application.loadedLevel == 1;
-		if (flag)
+		if (Application.loadedLevel == 1)
 		{
 			Application.Quit();
 		}
-		bool flag2 = Application.loadedLevel == 2;
-		if (flag2)
+		if (Application.loadedLevel == 2)
 		{
 			UnityEngine.Object.Destroy(this.BG_sound);
 			Application.LoadLevel("Main");
 		}
-		bool flag3 = Application.loadedLevel == 4;
-		if (flag3)
+		if (Application.loadedLevel == 4)
 		{
 			UnityEngine.Object.Destroy(this.BG_sound);
 			Application.LoadLevel("Main");

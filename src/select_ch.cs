@@ -21,20 +21,16 @@ public class select_ch : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		bool flag = this.name == "Next_btn";
-		if (flag)
+		if (this.name == "Next_btn")
 		{
-			bool flag2 = show_Character.nowNum < show_Character.ch_Num - 1;
-			if (flag2)
+			if (show_Character.nowNum < show_Character.ch_Num - 1)
 			{
 				show_Character.nowNum = show_Character.nowNum + 1;
 			}
 		}
-		bool flag3 = this.name == "Back_btn";
-		if (flag3)
+		if (this.name == "Back_btn")
 		{
-			bool flag4 = show_Character.nowNum > 0;
-			if (flag4)
+			if (show_Character.nowNum > 0)
 			{
 				show_Character.nowNum = show_Character.nowNum - 1;
 			}
