@@ -32,10 +32,10 @@ public class Creat_Cask : MonoBehaviour
 		if(Time.time > nextFire && showHP.HP_Num > 0)
 		{
 			nextFire = Time.time + fireRate;
-			var theBullet = Instantiate(Cask,transform.position,transform.rotation) as GameObject;
-			var bulletScale = theBullet.transform.localScale;
-			bulletScale.x = Direction;		
-			theBullet.transform.localScale = bulletScale;
+			var theCask = Instantiate(Cask,transform.position,transform.rotation) as GameObject;
+			var caskScale = theCask.transform.localScale;
+			caskScale.x = Direction;		
+			theCask.transform.localScale = caskScale;
 		}
 	}
 	public virtual void Main(){}
