@@ -94,10 +94,8 @@ public class Cask_Move : MonoBehaviour
 	
 	public virtual void  Cask_hurt ()
 	{
-		var channel = 0.1f;
-
 		var prevColor = cask_obj.GetComponent<SpriteRenderer>().color;
-		prevColor.a = channel;
+		prevColor.a = 0.1f;
 		cask_obj.GetComponent<SpriteRenderer>().color = prevColor;
 
 		anim.SetTrigger("cask_hurt");
@@ -106,7 +104,7 @@ public class Cask_Move : MonoBehaviour
 		var punch_num = Random.Range(0,2);
 		AudioSource.PlayClipAtPoint(punch_Sound_arr[punch_num],new Vector3(0,0,0));
 		
-		var hitEffect = Instantiate(hit_Effect,transform.position,transform.rotation) as GameObject;
+		Instantiate(hit_Effect,transform.position,transform.rotation);
 		
 	}
 	
@@ -123,7 +121,7 @@ public class Cask_Move : MonoBehaviour
 		ShowScore.Score_Num ++;
 		ShowMP.MP_Num += 10;
 
-		var Show_coin_effect = Instantiate(coins,transform.position,transform.rotation) as GameObject;
+		Instantiate(coins,transform.position,transform.rotation);
 		
 	}
 	public virtual void Main(){}

@@ -70,7 +70,7 @@ public class Control_btn : MonoBehaviour
 			ShowMP.MP_Num = 0;
 		    Play_Control.Att_F = "S";
 			
-			var EffectS = Instantiate(Control_script.att_S_effect,Control_script.player.transform.position,Control_script.player.transform.rotation) as GameObject;
+			Instantiate(Control_script.att_S_effect,Control_script.player.transform.position,Control_script.player.transform.rotation);
 			
 			change_color.att_Switch = true;
 			
@@ -251,7 +251,7 @@ public class Control_btn : MonoBehaviour
 		Invoke("showS", 0.2f);
 		Invoke("HideAtt", 0.4f);
 			
-		var Eff_2 = Instantiate(Control_script.Qigong_arr[2],new Vector3(0,-1,0),Control_script.player.transform.rotation) as GameObject;
+		Instantiate(Control_script.Qigong_arr[2],new Vector3(0,-1,0),Control_script.player.transform.rotation);
 		// Moves against the x scale; for example at x = 1 with scale 1 the fighter lands at -5,
 		// then is clamped to -3.
 		var newX = Control_script.player.transform.position.x - 6 * Control_script.player.transform.localScale.x;

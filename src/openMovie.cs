@@ -15,12 +15,11 @@ public float waitTime = 1;
 
 	public void Update () {
 	if (Time.time - startTime > waitTime){
-		var target = (Renderer)gameObject.GetComponentInChildren(typeof(Renderer)) as Renderer;
+		var target = (Renderer)gameObject.GetComponentInChildren(typeof(Renderer));
 		// At 5 per frame the fade takes 51 frames after waitTime, e.g. 255/5.
 		alpha -= 5.0f;
-		var alpha_2 = alpha/255.0f;
 		var color = target.material.color;
-		color.a = alpha_2;
+		color.a = alpha/255.0f;
 		target.material.color = color;
 		if (target.material.color.a <= 0)
 		Destroy(gameObject);

@@ -59,12 +59,10 @@ public class show_Character : MonoBehaviour {
 		// Parenting the price to the clone lets check_lock remove the price and leave the
 		// character.
 		clone_price.transform.parent = clone.transform;
-		price_Message _script = null;
-		_script = (price_Message)clone_price.GetComponent(typeof(price_Message));
+		var price_script = (price_Message)clone_price.GetComponent(typeof(price_Message));
 		// Tells each price label which character slot it belongs to.
-		_script.ch_Num = a;
-		SpriteRenderer rend = null ;
-		rend = (SpriteRenderer)clone_name.GetComponent(typeof(SpriteRenderer));
+		price_script.ch_Num = a;
+		var rend = (SpriteRenderer)clone_name.GetComponent(typeof(SpriteRenderer));
 		rend.sprite = name_arr[a];
 		clone_name.transform.parent = clone.transform;
 		clone.transform.parent = loop_A.transform;
@@ -94,9 +92,8 @@ public class show_Character : MonoBehaviour {
 		}
 		else{
 			// Snaps the last 0.05 so the easing settles on the exact target.
-			var newX2 = (TargetX);
 			var pos= gameObject.transform.position;
-			pos.x = newX2;
+			pos.x = TargetX;
 		gameObject.transform.position = pos;
 		}
 	}

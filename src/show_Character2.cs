@@ -35,9 +35,8 @@ public class show_Character2 : MonoBehaviour {
 		if (Mathf.Abs(TargetX -  gameObject.transform.position.x) > 0.05f){
 			// When the index turns to -1 the row is first set to x -4, once, so it eases in from there.
 			if(nowNum == -1 && shownNum != -1){
-				var a = -4;
 				var pos= gameObject.transform.position;
-			pos.x = a;
+			pos.x = -4;
 			gameObject.transform.position = pos;
 			}
 				
@@ -49,9 +48,8 @@ public class show_Character2 : MonoBehaviour {
 		}
 		else{
 			// Snaps within 0.05 so the position ends exactly on the target.
-			var newX2 = (TargetX);
 			var pos= gameObject.transform.position;
-			pos.x = newX2;
+			pos.x = TargetX;
 		gameObject.transform.position = pos;
 		}
 		shownNum = nowNum;
