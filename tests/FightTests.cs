@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Jobs 14 to 24: the fight in BonusStage.</summary>
+/// <summary>The fight in BonusStage.</summary>
 public class FightTests : Play
 {
 	static GameObject[] Casks() => Engine.shown.Where(o => o.name == "Cask(Clone)").ToArray();

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 7 and 25: the logo, Main and List.</summary>
+/// <summary>The logo, Main and List.</summary>
 public class FrontTests : Play
 {
 	[Fact]

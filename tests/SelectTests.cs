@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8 to 13: the character select.</summary>
+/// <summary>The character select.</summary>
 public class SelectTests : Play
 {
 	static GameObject[] Row() => Find("ch").GetComponent<show_Character>().Ch_clone_arr;
