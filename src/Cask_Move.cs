@@ -75,7 +75,7 @@ public class Cask_Move : MonoBehaviour
 				hp -= 1;
 				Cask_hurt();
 				if(hp <= 0){
-					Destory_Cask();
+					Destroy_Cask();
 				}
 			}
 			
@@ -84,7 +84,7 @@ public class Cask_Move : MonoBehaviour
 				hp -= 3;
 				Cask_hurt();
 				if(hp <= 0){
-					Destory_Cask();
+					Destroy_Cask();
 				}
 			}
 			
@@ -109,7 +109,7 @@ public class Cask_Move : MonoBehaviour
 	}
 	
 	
-	public virtual void  Destory_Cask ()
+	public virtual void  Destroy_Cask ()
 	{
 		anim.SetTrigger("cask_over");
 		AudioSource.PlayClipAtPoint(Damage_Sound,new Vector3(0,0,0));
